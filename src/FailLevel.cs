@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FailLevel : MonoBehaviour
+{
+	void OnTriggerEnter (Collider obj)
+	{
+	}
+}

@@ -1,0 +1,98 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// On the car: reaching the finish trigger adds this run's points to the saved total and marks the
+/// level done.
+/// </summary>
+public class LevelStatusColliders : MonoBehaviour
+{
+
+
+    /// <summary>
+    /// Static, so it is shared by every instance and reset to 0 whenever one starts.
+    /// </summary>
+    public static int points;
+
+    public int totalPoints;
+
+    void Start()
+    {
+        points = 0;
+    }
+
+    void Update()
+    {
+        // Copies the static count each frame, so points added in the same physics step as the
+        // finish can be missing.
+        totalPoints = points;
+    }
+
+    void OnCollisionEnter(Collision Car)
+    {
+        if (Car.gameObject.tag == "LevelCompleteCollider")
+        {
+            
+            // Points are added on every contact with the finish collider, so touching it again
+            // adds them again.
+            PlayerPrefs.SetInt("TotalPoints", PlayerPrefs.GetInt("TotalPoints") + totalPoints);
+
+			// Needs an object named "RCCCanvas" carrying LevelManager; without it this throws and
+			// no level gets marked.
+			GameObject ui = GameObject.Find ("RCCCanvas");
+
+			ui.GetComponent<LevelManager> ().LevelComplete ();
+            
+			// Only scenes "01" to "08" save completion; other scenes still add points but record
+			// no level.
+			if (SceneManager.GetActiveScene ().name == "01") 
+			{
+				PlayerPrefs.SetInt ("Level01", 1);
+			}
+
+
+			if (SceneManager.GetActiveScene ().name == "02") 
+			{
+				PlayerPrefs.SetInt ("Level02", 1);
+			}
+
+			if (SceneManager.GetActiveScene ().name == "03") 
+			{
+				PlayerPrefs.SetInt ("Level03", 1);
+			}
+
+
+			if (SceneManager.GetActiveScene ().name == "04") 
+			{
+				PlayerPrefs.SetInt ("Level04", 1);
+			}
+
+
+			if (SceneManager.GetActiveScene ().name == "05") 
+			{
+				PlayerPrefs.SetInt ("Level05", 1);
+			}
+
+
+			if (SceneManager.GetActiveScene ().name == "06") 
+			{
+				PlayerPrefs.SetInt ("Level06", 1);
+			}
+
+
+			if (SceneManager.GetActiveScene ().name == "07") 
+			{
+				PlayerPrefs.SetInt ("Level07", 1);
+			}
+
+
+			if (SceneManager.GetActiveScene ().name == "08") 
+			{
+				PlayerPrefs.SetInt ("Level08", 1);
+			}
+
+
+        }
+    }
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public class RewardItem : MonoBehaviour
+{
+	bool heyzaponce;
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class WaterDestroyer : MonoBehaviour
+{
+	public static bool missionFailed;
+
+	// Use this for initialization
+	void Start () 
+	{
+		missionFailed = false;
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+	}
+
+	void OnTriggerEnter (Collider car)
+	{
+		// Only PlayerCar fails; the static flag is cleared in each scene's Start.
+		if (car.tag == "PlayerCar") 
+		{
+			missionFailed = true;
+
+		}
+	}
+}
