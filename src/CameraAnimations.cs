@@ -3,7 +3,7 @@ using DG.Tweening;
 
 /// <summary>
 /// Moves the garage camera between four bus views along DOTween paths. busIndex runs 0 to 3 and
-/// must step with CarSelectionManager, because each keeps its own count.
+/// must step with CarSelection, because each keeps its own count.
 /// </summary>
 public class CameraAnimations : MonoBehaviour 
 {
@@ -123,7 +123,7 @@ public class CameraAnimations : MonoBehaviour
 	/// </summary>
 	public void NextBus()
 	{
-		CarSelectionManager.instance.Next ();
+		CarSelection.instance.NextButton ();
 
 		busIndex++;
 
@@ -165,7 +165,7 @@ public class CameraAnimations : MonoBehaviour
 	{
 		// The path is picked from the index before the decrement. From 0 it becomes 4, plays the
 		// path from 1 to 4, then drops to 3.
-		CarSelectionManager.instance.Previous ();
+		CarSelection.instance.PreviousButton ();
 
 		if (busIndex == 1) 
 		{

@@ -14,9 +14,12 @@ public class CarSelection : MonoBehaviour
     private Camera mainCamera;
     private bool selectScreen = true;
     public Vector3 cameraOffset = new Vector3(0, 1f, 0);
+    public static CarSelection instance;
 
     void Awake()
     {
+        instance = this;
+
         // The showcase cars are kept from driving or starting their engines while on display.
         for (int i = 0; i < objects.Length; i++)
         {

@@ -81,8 +81,8 @@ public class GameplayManager : MonoBehaviour
         isMissionComplete = false;
         pickCam.SetActive(false);
         mainCam.SetActive(true);
-        carIndex = PlayerPrefs.GetInt("SelectedCar");
-        // SelectedCar defaults to 0 when unset; an index past playerCars throws here.
+        carIndex = PlayerPrefs.GetInt("Car");
+        // Car defaults to 0 when unset; an index past playerCars throws here.
         playerCars[carIndex].SetActive(true);
 
         canvasGO = GameObject.Find("RCCCanvas");
@@ -207,7 +207,8 @@ public class GameplayManager : MonoBehaviour
             levelTimeElapsed -= Time.deltaTime;
             canvasGO.GetComponent<Canvas>().enabled = true;
 
-			if (isMissionFailed)
+			// The passenger clock and the water fail the mission through their own flags.
+			if (isMissionFailed || PointSystem.missionFailed || WaterDestroyer.missionFailed)
             {
                 // The adsOnceFail flag makes the fail ad run once even though this block runs
                 // every frame after failing.
@@ -382,7 +383,7 @@ public class GameplayManager : MonoBehaviour
 
     /// <summary>
     /// Fires once at the pick spot: the car is frozen, the pick camera takes over and this trigger
-    /// turns itself off so it can't fire again.
+    /// turns itself off so it can't fire again; pick() releases the car.
     /// </summary>
     private void OnTriggerEnter(Collider car)
     {
@@ -394,6 +395,7 @@ public class GameplayManager : MonoBehaviour
             mainCam.SetActive(false);
             this.GetComponent<BoxCollider>().enabled = false;
             pickSpot.SetActive(false);
+            StartCoroutine(pick());
             
             passengersOnBus = true;
             if(RoadBlockerScript.instance != null)
@@ -427,8 +429,8 @@ public class GameplayManager : MonoBehaviour
             tempScore = (int)(500 - levelTimeElapsed);
             score = tempScore;
             scoreText.text = "CASH EARNED : $ " + score;
-            // Added only once per level thanks to scoreCounted.
-            PlayerPrefs.SetFloat("TotalMoney", PlayerPrefs.GetFloat("TotalMoney") + score);
+            // Added to the coins that the garage spends, only once per level thanks to scoreCounted.
+            PlayerPrefs.SetInt("totalScore", PlayerPrefs.GetInt("totalScore") + tempScore);
             scoreCounted = true;
         }
 

@@ -88,9 +88,8 @@ public class ModeSelection : MonoBehaviour
 		}
 
 
-		// While Level08 is unset, the career loading screen stays up and level selection is never
-		// shown.
-		if (PlayerPrefs.GetInt ("Level08") == 1 && loading == true) {
+		// Once career mode is chosen, the loading screen gives way to level selection after the timer.
+		if (loading == true) {
 			timer -= Time.deltaTime;
 			if (timer <= 0) {
 				loadingScreen.SetActive (false);
