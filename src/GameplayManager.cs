@@ -207,7 +207,6 @@ public class GameplayManager : MonoBehaviour
             levelTimeElapsed -= Time.deltaTime;
             canvasGO.GetComponent<Canvas>().enabled = true;
 
-			// The passenger clock and the water fail the mission through their own flags.
 			if (isMissionFailed || PointSystem.missionFailed || WaterDestroyer.missionFailed)
             {
                 // The adsOnceFail flag makes the fail ad run once even though this block runs
