@@ -130,7 +130,7 @@ public class JobTests
 		Assert.Equal ("ModeSelection", Application.loadedLevelName);
 	}
 
-	static ModeSelection Modes ()
+	internal static ModeSelection Modes ()
 	{
 		ModeSelection modes = World.Make<ModeSelection> ("Modes");
 		modes.modeSelection = World.Go ("Modes");

@@ -59,13 +59,10 @@ public class RuleTests
 		Assert.True (levels.L4.GetComponent<Image> ().enabled);
 		Assert.False (levels.L2.GetComponent<Image> ().enabled || levels.L5.GetComponent<Image> ().enabled);
 		Application.LoadLevel ("ModeSelection");
-		ModeSelection modes = World.Make<ModeSelection> ("Modes");
-		GameObject[] buttons = Enumerable.Range (0, 11).Select (i => World.Go ("Button" + i)).ToArray ();
-		modes.modeSelection = modes.levelSelection = modes.loadingScreen = buttons[0];
-		modes.level01 = buttons[1]; modes.level02 = buttons[2]; modes.level03 = buttons[3]; modes.level04 = buttons[4];
-		modes.level05 = buttons[5]; modes.level06 = buttons[6]; modes.level07 = buttons[7]; modes.level08 = buttons[8];
+		ModeSelection modes = JobTests.Modes ();
 		World.Frames (0.1f);
-		Assert.Equal (new[] { false, false, true, false, false, false, false }, buttons.Skip (2).Take (7).Select (b => b.activeSelf));
+		GameObject[] buttons = { modes.level02, modes.level03, modes.level04, modes.level05, modes.level06, modes.level07, modes.level08 };
+		Assert.Equal (new[] { false, false, true, false, false, false, false }, buttons.Select (b => b.activeSelf));
 	}
 
 	[Fact]
