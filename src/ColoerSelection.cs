@@ -115,8 +115,11 @@ public class ColoerSelection : MonoBehaviour
 		// The spawned car is looked up by tag every frame; if nothing carries "PlayerCar" this
 		// throws.
 		playerCar = GameObject.FindGameObjectWithTag ("PlayerCar");
-		playerCar.GetComponentInChildren<Renderer>().material.mainTexture = textures [texIndex];
-		PlayerPrefs.SetInt ("CarColor", texIndex);
+		if(CarID != 1)
+		{
+			playerCar.GetComponentInChildren<Renderer>().material.mainTexture = textures [texIndex];
+			PlayerPrefs.SetInt ("CarColor", texIndex);
+		}
 
 		// Upgrade levels are re-read after the bar is drawn, so the bar lags one frame behind a
 		// reset or purchase.
@@ -223,27 +226,26 @@ public class ColoerSelection : MonoBehaviour
 
 	public void SuspensionUpgrade()
 	{
-		// The check is strictly greater than 300, so exactly 300 coins cannot buy. Five steps of
-		// 0.1 reach the 0.5 cap, though float drift can allow a sixth.
-		if(CarID == 0 && COM01 < 0.5f && totalCoins > 300)
+		// Five steps of 0.1 reach the 0.5 cap, though float drift can allow a sixth.
+		if(CarID == 0 && COM01 < 0.5f && totalCoins >= 300)
 		{
 			COM01 += 0.1f;
 			PlayerPrefs.SetFloat ("COM01", COM01);
 			totalCoins -= 300;
 		}
-		else if (CarID == 1 && COM02 < 0.5f && totalCoins > 300)
+		else if (CarID == 1 && COM02 < 0.5f && totalCoins >= 300)
 		{
 			COM02 += 0.1f;
 			PlayerPrefs.SetFloat ("COM02", COM02);
 			totalCoins -= 300;
 		}
-		else if (CarID == 2 && COM03 < 0.5f && totalCoins > 300)
+		else if (CarID == 2 && COM03 < 0.5f && totalCoins >= 300)
 		{
 			COM03 += 0.1f;
 			PlayerPrefs.SetFloat ("COM03", COM03);
 			totalCoins -= 300;
 		}
-		else if (CarID == 3 && COM04 < 0.5f && totalCoins > 300)
+		else if (CarID == 3 && COM04 < 0.5f && totalCoins >= 300)
 		{
 			COM04 += 0.1f;
 			PlayerPrefs.SetFloat ("COM04", COM04);
@@ -263,7 +265,7 @@ public class ColoerSelection : MonoBehaviour
 
 		// Cars 0 and 1 climb in 500 steps to 1500 and cars 2 and 3 in 1000 steps to 3000, so every
 		// car has three engine upgrades.
-		if(CarID == 0 && eng01 < 1500 && totalCoins > 300)
+		if(CarID == 0 && eng01 < 1500 && totalCoins >= 300)
 		{
 			eng01 += 500;
 			PlayerPrefs.SetFloat ("eng01", eng01);
@@ -271,7 +273,7 @@ public class ColoerSelection : MonoBehaviour
 			engUp.fillAmount = eng01 / 1500;
 			totalCoins -= 300;
 		}
-		else if (CarID == 1 && eng02 < 1500 && totalCoins > 300)
+		else if (CarID == 1 && eng02 < 1500 && totalCoins >= 300)
 		{
 			eng02 += 500;
 			PlayerPrefs.SetFloat ("eng02", eng02);
@@ -279,7 +281,7 @@ public class ColoerSelection : MonoBehaviour
 			engUp.fillAmount = eng02 / 1500;
 			totalCoins -= 300;
 		}
-		else if (CarID == 2 && eng03 < 3000 && totalCoins > 300)
+		else if (CarID == 2 && eng03 < 3000 && totalCoins >= 300)
 		{
 			eng03 += 1000;
 			PlayerPrefs.SetFloat ("eng03", eng03);
@@ -287,7 +289,7 @@ public class ColoerSelection : MonoBehaviour
 			engUp.fillAmount = eng03 / 3000;
 			totalCoins -= 300;
 		}
-		else if (CarID == 3 && eng04 < 3000 && totalCoins > 300)
+		else if (CarID == 3 && eng04 < 3000 && totalCoins >= 300)
 		{
 			eng04 += 1000;
 			PlayerPrefs.SetFloat ("eng04", eng04);

@@ -75,6 +75,9 @@ public class GameplayManager : MonoBehaviour
 
         canShowAdOnCondition = true;
         _isReached = false;
+        PointSystem.missionFailed = false;
+        WaterDestroyer.missionFailed = false;
+        RCCCarControllerV2.collisionCounter = 0;
         isLoading = true;
         loadingPanel.SetActive(true);
         actionCam.SetActive(false);

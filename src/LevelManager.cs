@@ -49,6 +49,7 @@ public class LevelManager : MonoBehaviour {
 
 	public void NextLevel()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel ("CarSelection");
 	}
 
@@ -76,6 +77,7 @@ public class LevelManager : MonoBehaviour {
 	{
 		// Goes back by build index, so it depends on the previous scene sitting one slot lower in
 		// the build order.
+		Time.timeScale = 1;
 		Application.LoadLevel (Application.loadedLevel - 1);
 	}
 

@@ -13,6 +13,8 @@ public class PointSystem : MonoBehaviour
 	void Start () 
 	{
 		remainingTime = totalTime;
+		PointTextDisplay.time = (int)totalTime;
+		PointTextDisplay.totalPoints = 0;
 
 		 missionFailed = false;
 	}

@@ -18,7 +18,7 @@ public class WaterDestroyer : MonoBehaviour
 
 	void OnTriggerEnter (Collider car)
 	{
-		// Only PlayerCar fails; the static flag is cleared in each scene's Start.
+		// Only PlayerCar fails; the static flag is cleared here and in GameplayManager.Start.
 		if (car.tag == "PlayerCar") 
 		{
 			missionFailed = true;

@@ -249,7 +249,10 @@ public class JobTests
 		Application.LoadLevel ("Garage");
 		ColoerSelection garage = World.Garage ();
 		World.Frames (0.1f);
-		Assert.Equal ("Car1(Clone)", GameObject.FindGameObjectWithTag ("PlayerCar").name);
+		GameObject car = GameObject.FindGameObjectWithTag ("PlayerCar");
+		Assert.Equal ("Car1(Clone)", car.name);
+		Assert.Null (car.GetComponentInChildren<Renderer> ().material.mainTexture);
+		Assert.Equal (-1, PlayerPrefs.GetInt ("CarColor", -1));
 		garage.SuspensionUpgrade ();
 		World.Frames (0.1f);
 		Assert.Equal (310, PlayerPrefs.GetInt ("totalScore"));
@@ -279,9 +282,10 @@ public class JobTests
 		panels.Restart ();
 		Assert.Equal ("05", Application.loadedLevelName);
 		panels.Back ();
-		Assert.Equal ("04", Application.loadedLevelName);
+		Assert.True (Application.loadedLevelName == "04" && Time.timeScale == 1);
+		Time.timeScale = 0;
 		panels.NextLevel ();
-		Assert.Equal ("CarSelection", Application.loadedLevelName);
+		Assert.True (Application.loadedLevelName == "CarSelection" && Time.timeScale == 1);
 		panels.MainMenu ();
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
 	}
@@ -390,6 +394,11 @@ public class JobTests
 		Assert.Equal ("360", GameObject.Find ("ScoreText").GetComponent<Text> ().text);
 		Assert.True (gm.completePanel.activeSelf);
 		Assert.False (gm.failPanel.activeSelf);
+		World.Mission ("02");
+		Stops ();
+		World.Frames (0.5f);
+		Assert.Equal ("0", GameObject.Find ("PointText").GetComponent<Text> ().text);
+		Assert.Equal ("60", GameObject.Find ("TimeText").GetComponent<Text> ().text);
 	}
 
 	[Fact]
@@ -430,6 +439,9 @@ public class JobTests
 		World.Frames (0.5f);
 		Assert.True (gm.failPanel.activeSelf);
 		Assert.True (gm.playerCars[0].GetComponent<Rigidbody> ().isKinematic);
+		gm = World.Mission ("05");
+		World.Frames (0.5f, 5);
+		Assert.False (gm.failPanel.activeSelf);
 	}
 
 	[Fact]

@@ -42,10 +42,10 @@ public class RuleTests
 		Assert.Equal (600, garage.totalCoins);
 		Assert.False (garage.engineUpgrade.activeSelf);
 		garage.SuspensionUpgrade ();
-		Assert.Equal (300, garage.totalCoins);
+		garage.SuspensionUpgrade ();
+		Assert.Equal (0, garage.totalCoins);
 		Assert.True (garage.suspensionUpgrade.activeSelf);
 		garage.SuspensionUpgrade ();
-		Assert.Equal (300, garage.totalCoins);
 		Assert.False (garage.suspensionUpgrade.activeSelf);
 	}
 
@@ -93,6 +93,9 @@ public class RuleTests
 		Assert.False (gm.failPanel.activeSelf);
 		World.Frames (10f, 2);
 		Assert.True (gm.failPanel.activeSelf);
+		gm = World.Mission ("01");
+		World.Frames (0.5f, 5);
+		Assert.False (gm.failPanel.activeSelf);
 	}
 
 	[Fact]
@@ -111,6 +114,9 @@ public class RuleTests
 		}
 		World.Frames (0.5f);
 		Assert.Equal (1f, gm.CImage.fillAmount);
+		gm = World.Mission ("01");
+		World.Frames (0.5f, 5);
+		Assert.Equal (0f, gm.CImage.fillAmount);
 	}
 
 	[Fact]

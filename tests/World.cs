@@ -13,16 +13,13 @@ static class World
 		"Level01", "Level04Rev", "01", "02", "03", "04", "05", "06", "07", "08", "09", "10", "11", "12" };
 
 	/// <summary>
-	/// A fresh start of the game, its static state as at launch, on the given scene.
+	/// A fresh start of the game on the given scene; the scripts' static state carries over, as it does between scenes.
 	/// </summary>
 	public static void New (string scene)
 	{
 		Host.scenes = buildOrder;
 		Host.Reset (scene);
 		AdState.Reset ();
-		RCCCarControllerV2.collisionCounter = 0;
-		WaterDestroyer.missionFailed = false;
-		PointSystem.missionFailed = false;
 		PlayerPrefs.SetInt ("Ads Off", 1);
 	}
 
