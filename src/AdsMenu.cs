@@ -11,7 +11,7 @@ public class AdsMenu : MonoBehaviour
 	{
 		if (instance == null) 
 		{
-			instance = new AdsMenu ();
+			instance = new GameObject ("AdsMenu").AddComponent<AdsMenu> ();
 
 		}
 

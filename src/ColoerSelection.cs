@@ -93,22 +93,26 @@ public class ColoerSelection : MonoBehaviour
 			// Suspension caps at 0.5, so dividing by 0.5 maps 0..0.5 to a full bar; 0.3 gives a
 			// fill of 0.6.
 			COMupgrade.fillAmount = COM01 / 0.5f;
+			engUp.fillAmount = eng01 / 1500;
 		}
 
 		if(CarID == 1)
 		{
 			COMupgrade.fillAmount = COM02 / 0.5f;
+			engUp.fillAmount = eng02 / 1500;
 			vinayals.SetActive (false);
 		}
 
 		if(CarID == 2)
 		{
 			COMupgrade.fillAmount = COM03 / 0.5f;
+			engUp.fillAmount = eng03 / 3000;
 		}
 
 		if(CarID == 3)
 		{
 			COMupgrade.fillAmount = COM04 / 0.5f;
+			engUp.fillAmount = eng04 / 3000;
 		}
 
 

@@ -16,6 +16,8 @@ public class LevelStatusColliders : MonoBehaviour
 
     public int totalPoints;
 
+    bool finished;
+
     void Start()
     {
         points = 0;
@@ -23,19 +25,17 @@ public class LevelStatusColliders : MonoBehaviour
 
     void Update()
     {
-        // Copies the static count each frame, so points added in the same physics step as the
-        // finish can be missing.
+        // Copies the static count each frame for show; the finish adds the static count itself.
         totalPoints = points;
     }
 
     void OnCollisionEnter(Collision Car)
     {
-        if (Car.gameObject.tag == "LevelCompleteCollider")
+        if (Car.gameObject.tag == "LevelCompleteCollider" && finished == false)
         {
-            
-            // Points are added on every contact with the finish collider, so touching it again
-            // adds them again.
-            PlayerPrefs.SetInt("TotalPoints", PlayerPrefs.GetInt("TotalPoints") + totalPoints);
+            // Points are added on the first contact with the finish collider only.
+            finished = true;
+            PlayerPrefs.SetInt("TotalPoints", PlayerPrefs.GetInt("TotalPoints") + points);
 
 			// Needs an object named "RCCCanvas" carrying LevelManager; without it this throws and
 			// no level gets marked.

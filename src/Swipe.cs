@@ -27,7 +27,7 @@ public class Swipe : MonoBehaviour
 	/// Deltas are measured from where the touch began, so rotation speed grows with drag distance
 	/// while the finger is held.
 	/// </summary>
-	void FixedUpdate () 
+	void Update () 
 	{
 		foreach (Touch touch in Input.touches)
 		{
