@@ -42,8 +42,7 @@ public class CarSelection : MonoBehaviour
     void Update()
 	{
 
-		int tP =PlayerPrefs.GetInt ("TotalPoints");
-		int tPoints = (int)Mathf.Floor (tP);
+		int tPoints = PlayerPrefs.GetInt ("TotalPoints");
 
 		// Car 1 needs 300 total points and car 2 needs 600; locked cars show their lock panel and
 		// hide Select.

@@ -95,8 +95,8 @@ public class GameplayManager : MonoBehaviour
 
         // These child lookups overwrite the tag lookups above, so the lights must sit at child 5
         // of the car prefab, children 0 and 1.
-        HL1 = playerCars[carIndex].transform.GetChild(5).transform.GetChild(0).transform.gameObject;
-        HL2 = playerCars[carIndex].transform.GetChild(5).transform.GetChild(1).transform.gameObject;
+        HL1 = playerCars[carIndex].transform.GetChild(5).GetChild(0).gameObject;
+        HL2 = playerCars[carIndex].transform.GetChild(5).GetChild(1).gameObject;
 
         HL1.GetComponent<Light>().enabled = false;
         HL2.GetComponent<Light>().enabled = false;
@@ -105,8 +105,8 @@ public class GameplayManager : MonoBehaviour
         RightIndicator = GameObject.FindGameObjectWithTag("RightIndicator");
 
         // Child 6 holds the indicators with the right one first, then the left.
-        RightIndicator = playerCars[carIndex].transform.GetChild(6).transform.GetChild(0).transform.gameObject;
-        LeftIndicator = playerCars[carIndex].transform.GetChild(6).transform.GetChild(1).transform.gameObject;
+        RightIndicator = playerCars[carIndex].transform.GetChild(6).GetChild(0).gameObject;
+        LeftIndicator = playerCars[carIndex].transform.GetChild(6).GetChild(1).gameObject;
 
         IndicatorSound.SetActive(false);
         HornSound.SetActive(false);
@@ -424,11 +424,9 @@ public class GameplayManager : MonoBehaviour
         
         if (!scoreCounted)
         {
-            int tempScore = 0;
-
             // levelTimeElapsed is negative, so the cash is 500 plus the seconds played; for
             // example after 120 s the award is 620.
-            tempScore = (int)(500 - levelTimeElapsed);
+            int tempScore = (int)(500 - levelTimeElapsed);
             score = tempScore;
             scoreText.text = "CASH EARNED : $ " + score;
             // Added to the coins that the garage spends, only once per level thanks to scoreCounted.

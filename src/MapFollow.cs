@@ -10,7 +10,7 @@ public class MapFollow : MonoBehaviour
         // Waits 0.1 real seconds, unaffected by timeScale; if no RCCCarControllerV2 exists then,
         // Start throws.
         yield return new WaitForSecondsRealtime(.1f);
-        player = FindObjectOfType<RCCCarControllerV2>().gameObject.transform;
+        player = FindObjectOfType<RCCCarControllerV2>().transform;
     }
 
     void LateUpdate()

@@ -8,7 +8,7 @@ public class MapIconRotator : MonoBehaviour
     private IEnumerator Start()
     {
         yield return new WaitForSecondsRealtime(.1f);
-        player = FindObjectOfType<RCCCarControllerV2>().gameObject.transform;
+        player = FindObjectOfType<RCCCarControllerV2>().transform;
     }
 
     void LateUpdate()

@@ -20,16 +20,12 @@ public class PointsText : MonoBehaviour
 		// first saved.
 		if (totalPoints == false) 
 		{
-			int displayPoints = Mathf.FloorToInt (LevelStatusColliders.points);
-
-			Pointstext.text = displayPoints.ToString ();
+			Pointstext.text = LevelStatusColliders.points.ToString ();
 		} 
 
 		else 
 		{
-			int displayPoints = Mathf.FloorToInt (PlayerPrefs.GetInt ("TotalPoints"));
-
-			totalPointsText.text = displayPoints.ToString ();
+			totalPointsText.text = PlayerPrefs.GetInt ("TotalPoints").ToString ();
 		}
 
 	}
