@@ -41,9 +41,9 @@ public class CameraAnimations : MonoBehaviour
 
 	}
 
-	void UpdateTime(int a)
+	void UpdateTime(int waypointIndex)
 	{
-		if (a == 11) 
+		if (waypointIndex == 11) 
 		{
 		}
 	}

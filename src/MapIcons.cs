@@ -8,12 +8,12 @@ public class MapIcons : MonoBehaviour
     {
         GameObject[] busStops = GameObject.FindGameObjectsWithTag("Bus Stop");
 
-        foreach (GameObject stops in busStops)
+        foreach (GameObject stop in busStops)
         {
             Debug.Log("A");
             // One icon for each Bus Stop, laid flat and parented here so it moves with this
             // object.
-            Instantiate(busStop, stops.transform.position, Quaternion.Euler(90, 0, 0), transform);
+            Instantiate(busStop, stop.transform.position, Quaternion.Euler(90, 0, 0), transform);
         }
     }
 }
